@@ -1,0 +1,3 @@
+namespace SYRENO.Primitives.Results;
+
+public sealed record Error(string Code, string Message);
